@@ -186,10 +186,10 @@ public class RabbitScript : MonoBehaviour
                     ComboPopup.SetActive(false);
                 }
 
-                // The hide is scheduled with Invoke on this object, which is destroyed right
-                // after; if the invoke is dropped with it, the popup stays shown.
+                // The hide runs on the gameplay controller, so it outlives this rabbit, which is
+                // destroyed right after.
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 Destroy(this.gameObject);
             }
 
@@ -208,7 +208,7 @@ public class RabbitScript : MonoBehaviour
                 }
 
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 Destroy(this.gameObject);
             }
 
@@ -226,7 +226,7 @@ public class RabbitScript : MonoBehaviour
                 }
 
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 Destroy(this.gameObject);
             }
 
@@ -244,7 +244,7 @@ public class RabbitScript : MonoBehaviour
                 }
 
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 Destroy(this.gameObject);
             }
 
@@ -262,7 +262,7 @@ public class RabbitScript : MonoBehaviour
                 }
 
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 // The player catch sets only the player flag; RabbitHuntAIDog stays 0, which is
                 // how the catcher is recorded.
                 PlayerPrefs.SetInt("RabbitHuntPlayerDog", 1);
@@ -289,7 +289,7 @@ public class RabbitScript : MonoBehaviour
                 }
 
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 Destroy(this.gameObject);
             }
 
@@ -309,7 +309,7 @@ public class RabbitScript : MonoBehaviour
                 }
 
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 Destroy(this.gameObject);
             }
 
@@ -328,7 +328,7 @@ public class RabbitScript : MonoBehaviour
                 }
 
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 Destroy(this.gameObject);
             }
 
@@ -347,7 +347,7 @@ public class RabbitScript : MonoBehaviour
                 }
 
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 Destroy(this.gameObject);
             }
 
@@ -365,7 +365,7 @@ public class RabbitScript : MonoBehaviour
                 }
 
                 BunnyHuntedPopup.SetActive(true);
-                Invoke("HideBunnyHuntedPopup", 2);
+                HuntingGameplay.StartCoroutine(HideBunnyHuntedPopup());
                 PlayerPrefs.SetInt("RabbitHuntPlayerDog", 1);
                 HuntingGameplay.SendMessage("WinRace");
                 Destroy(this.gameObject);
@@ -374,8 +374,9 @@ public class RabbitScript : MonoBehaviour
            
     }
 
-    void HideBunnyHuntedPopup()
+    IEnumerator HideBunnyHuntedPopup()
     {
+        yield return new WaitForSeconds(2);
         BunnyHuntedPopup.SetActive(false);
     }
   
