@@ -143,10 +143,10 @@ public static class Scenes
         // crossing the lanes and a still one over all of them.
         GameObject wall = b.Box("Wall", At(0, 75), new Vector3(1, 1, 2), null, "wall");
         wall.AddComponent<MOveScript>().target = b.Obj("WallTarget", At(0, 79));
-        AIDogsJumpIndicator indicator = b.Box("JumpIndicator", At(-4, 100), new Vector3(1, 1, 1)).AddComponent<AIDogsJumpIndicator>();
-        indicator.point1 = b.Obj("JumpPoint1", At(-4, 100));
-        indicator.point2 = b.Obj("JumpPoint2", At(4, 100));
-        b.Box("PerfectJump", At(0, 130), new Vector3(12, 1, 0.5f)).AddComponent<AIDogsJumpIndicator>();
+        AIDogsJumpIndicator indicator = b.Box("JumpIndicator", At(-4, 40), new Vector3(1, 1, 1)).AddComponent<AIDogsJumpIndicator>();
+        indicator.point1 = b.Obj("JumpPoint1", At(-4, 40));
+        indicator.point2 = b.Obj("JumpPoint2", At(4, 40));
+        b.Box("PerfectJump", At(0, 100), new Vector3(12, 1, 0.5f)).AddComponent<AIDogsJumpIndicator>();
 
         // The rabbit follows its target, which rides the rabbit's spline; in the hunts it drops
         // in from above first.

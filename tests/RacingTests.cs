@@ -1,0 +1,278 @@
+using System.Linq;
+using SpeederRunGame;
+using SWS;
+using UnityEngine;
+using UnityEngine.UI;
+using UnityStandardAssets.ImageEffects;
+using Xunit;
+
+public class RacingTests
+{
+    static RacingGameplayController Race => Play.Ui<RacingGameplayController>();
+    static PlayerDogController Player => Race.playerController[0];
+    static AIDogsRunning AI(int lane) => GameObject.Find("AI" + lane).GetComponent<AIDogsRunning>();
+    static Vector3 PlayerAt => Player.dogs[0].transform.position;
+
+    /// <summary>A first start, the saved dog speed, then a quick race (or a bet race with stake button bet) from the menu.</summary>
+    static void StartRace(float speed = 6f, int bet = 0, int seed = 1)
+    {
+        Play.Start(seed);
+        PlayerPrefs.SetFloat("CurrentDogSpeed", speed);
+        Play.Game(1, bet);
+    }
+
+    /// <summary>Drops one of the scene's own items (coin, smallbone, bigbone, cycle or hurdle) just ahead of a dog.</summary>
+    static GameObject Drop(string item, Vector3 dogAt)
+    {
+        GameObject prefab = item == "hurdle" ? GameObject.Find("HurdleSpawner").GetComponent<HurdlesSpawner>().hurdle
+            : GameObject.Find("CoinSpawner").GetComponent<ActiveSpawner>().items.Concat(GameObject.Find("PickupSpawner").GetComponent<ActiveSpawner>().items).First(i => i.name == item);
+        return Object.Instantiate(prefab, dogAt + new Vector3(0, 0, 1.2f), Quaternion.identity);
+    }
+
+    [Fact]
+    public void TheRaceStartsOnItsTimeline()
+    {
+        StartRace();
+        Play.Do("wait 0.1");
+        Assert.NotNull(GameObject.Find("Finish5"));
+        Assert.Null(GameObject.Find("Finish8"));
+        Assert.Same(GameObject.Find("Finish5").transform, AIDogsRunning.Winpoints);
+        Assert.Same(AIDogsRunning.Winpoints, Player.Winpoints);
+        Assert.Equal(new[] { 21f, 8f, 21f, 8f, 20f, 7f }, new[] { ActiveSpawner.CoinSpawner_initialTime, ActiveSpawner.CoinSpawner_RepeatTime,
+            ActiveSpawner.PickupSpawner_initialTime, ActiveSpawner.PickupSpawner_RepeatTime, HurdlesSpawner.HurdlesSpawnerInitialTime, HurdlesSpawner.HurdlesSpawnerRepeatTime });
+        Assert.NotNull(GameObject.FindGameObjectWithTag("DogsDemo"));
+        Assert.Null(GameObject.FindGameObjectWithTag("MainCamera"));
+        Assert.DoesNotContain("controls", Play.Do("wait 7.8", "show"));
+        Assert.Contains("controls", Play.Do("wait 0.2", "show"));
+        Play.Do("wait 1");
+        Assert.NotNull(GameObject.FindGameObjectWithTag("MainCamera"));
+        Assert.Null(GameObject.FindGameObjectWithTag("DogsDemo"));
+        Assert.Equal(0.001f, Race.CoinSpline[0].speed);
+        Play.Do("wait 4");
+        Assert.Equal(new[] { 8f, 9f, 10f }, new[] { Race.CoinSpline[0].speed, Race.PickupSpline[0].speed, Race.HurdlesSpline[0].speed });
+
+        // 13.5 s: the countdown, then four beeps; the rabbit runs from 17 s, the door opens at 17.5 s.
+        int beeps = 0;
+        bool beeping = false;
+        Vector3 rabbitAt = GameObject.Find("Rabbit").transform.position;
+        for (int frame = 0; frame < 5 * 60; frame++)
+        {
+            Play.Do("wait " + Engine.FrameTime);
+            bool now = GameObject.Find("CountDownSound(Clone)") != null;
+            beeps += now && !beeping ? 1 : 0;
+            beeping = now;
+            if (frame == 30)
+            {
+                Assert.Contains("CountDown", Play.Screen);
+            }
+            if (frame == 3 * 60 + 30)
+            {
+                Assert.Equal(rabbitAt, GameObject.Find("Rabbit").transform.position);
+                Assert.True(PlayerAt.z <= 0.5f);
+            }
+        }
+        Assert.Equal(4, beeps);
+        float average = Enumerable.Range(1, 4).Average(lane => AI(lane).agent.speed);
+        Assert.Equal(average, GameObject.Find("Rabbit").GetComponent<RabbitScript>().targetSpeed, 3);
+        Assert.True(GameObject.Find("Rabbit").transform.position.z > rabbitAt.z);
+        Assert.True(PlayerAt.z > 0.5f);
+        Assert.True(AI(1).transform.position.z > 0.5f);
+        Assert.Matches("Timer: \"00:00\\.[0-9]{2}\"", Play.Screen);
+        string screen = Play.Do("wait 0.6", "show");
+        Assert.DoesNotContain("CountDown", screen);
+        Assert.Matches("Timer: \"00:01\\.[0-9]{2}\"", screen);
+        Assert.NotNull(GameObject.FindGameObjectWithTag("RaceCabin"));
+        Play.Do("wait 11.5");
+        Assert.Null(GameObject.FindGameObjectWithTag("RaceCabin"));
+    }
+
+    [Fact]
+    public void ThePlayersDogRunsFastSlowJumpsAndShowsItsProgress()
+    {
+        StartRace();
+        Play.Do("wait 19");
+        Assert.Equal(6f, SRGGameController.moveSpeed);
+        Play.Do("RunFastPointerDown", "wait 0.5");
+        Assert.InRange(SRGGameController.moveSpeed, 6.6f, 7.1f);
+        Play.Do("RunFastPointerUp", "RunSlowPointerDown", "wait 0.2");
+        Assert.Equal(3f, SRGGameController.moveSpeed);
+        Assert.True(Player.SimpleDogAnim[0].GetBool("walk"));
+        Play.Do("RunSlowPointerUp", "wait 0.2");
+        Assert.Equal(6f, SRGGameController.moveSpeed);
+
+        Play.Do("jump");
+        Assert.True(touchcontrolScript.jump);
+        Assert.True(Player.SimpleDogAnim[0].GetBool("jumphigh"));
+        Play.Do("wait 0.6");
+        Assert.False(touchcontrolScript.jump);
+        Assert.False(Player.SimpleDogAnim[0].GetBool("jumphigh"));
+        Play.Do("press A_Button");
+        Assert.True(Player.SimpleDogAnim[0].GetBool("jumphigh"));
+
+        // The meter: a fifth a checkpoint at speed 6, and the part of the way to the next one.
+        Play.Until(() => Player.currentpoint == 2, 20);
+        Play.Do("wait 2");
+        Slider meter = Player.distanceMeter;
+        Assert.InRange(meter.value, 0.4f, 0.6f);
+        float before = meter.value;
+        string screen = Play.Do("wait 1", "show");
+        Assert.Contains("distanceMeter " + meter.value.ToString("0.00"), screen);
+        Assert.True(meter.value > before);
+    }
+
+    [Fact]
+    public void TheBoosterFillsInThirtySecondsBoostsForEightAndRefillsFiveSecondsAfter()
+    {
+        StartRace(9.5f);
+        Play.Do("wait 47.8");
+        Assert.Contains("boostBtn (disabled)", Play.Screen);
+        Play.Do("BoostNow");
+        Assert.False(Player.speedbooster);
+        Play.Do("wait 0.4");
+        Assert.Equal(1f, Race.Booster.value);
+        Assert.DoesNotContain("boostBtn (disabled)", Play.Screen);
+        Play.Do("BoostNow", "wait 0.1");
+        Assert.Equal(9.5f * 1.33f, SRGGameController.moveSpeed, 3);
+        Assert.Contains("BosterSlow", Play.Screen);
+        Assert.Contains("BoostPopup", Play.Screen);
+        Play.Do("wait 0.8");
+        Assert.Equal(9.5f * 1.33f, SRGGameController.moveSpeed, 3);
+        Play.Do("wait 3.2");
+        Assert.InRange(Race.Booster.value, 0.45f, 0.55f);
+        Play.Do("wait 4");
+        Assert.Equal(0f, Race.Booster.value);
+        Play.Do("wait 4.8");
+        Assert.Equal(0f, Race.Booster.value);
+        Play.Do("wait 0.5");
+        Assert.True(Race.Booster.value > 0f);
+    }
+
+    [Fact]
+    public void TheAIDogsRunAtTheDogSpeedJumpAtTheIndicatorsAndTakeBoostersAndCycles()
+    {
+        StartRace(9.5f);
+        Play.Do("wait 19", "RunSlowPointerDown");
+        for (int lane = 1; lane <= 4; lane++)
+        {
+            Assert.InRange(AI(lane).agent.speed, 9.4f, 9.6f);
+        }
+        Play.Do("wait 5");
+        Assert.Equal(4, Enumerable.Range(1, 4).Select(lane => AI(lane).distanceMeter).Distinct().Count());
+        Assert.All(Enumerable.Range(1, 4), lane => Assert.InRange(AI(lane).distanceMeter.value, 0.05f, 0.3f));
+
+        // Past the still indicator over all lanes, every AI dog jumps.
+        bool[] jumped = new bool[5];
+        Play.Until(() =>
+        {
+            for (int lane = 1; lane <= 4; lane++)
+            {
+                jumped[lane] |= AI(lane).SimpleAIDogAnim.GetBool("jumphigh");
+            }
+            return Enumerable.Range(1, 4).All(lane => AI(lane).transform.position.z > 101);
+        }, 20);
+        Assert.All(Enumerable.Range(1, 4), lane => Assert.True(jumped[lane]));
+
+        AIDogsRunning dog = AI(3);
+        float speed = dog.tempSpeed;
+        Drop("smallbone", dog.transform.position);
+        Play.Do("wait 0.1");
+        Assert.Equal(speed * 1.25f, dog.agent.speed, 3);
+        float meter = dog.distanceMeter.value;
+        Play.Do("wait 9.8");
+        Assert.Equal(meter, dog.distanceMeter.value);
+        Play.Do("wait 0.3");
+        Assert.NotEqual(meter, dog.distanceMeter.value);
+
+        dog = AI(4);
+        speed = dog.tempSpeed;
+        Drop("cycle", dog.transform.position);
+        Play.Do("wait 0.1");
+        Assert.Equal(speed * 1.5f, dog.agent.speed, 3);
+        Assert.True(dog.CycleAIDog.activeSelf);
+        Assert.False(dog.SimpleAIDog.activeSelf);
+        Play.Do("wait 10");
+        Assert.False(dog.CycleAIDog.activeSelf);
+        Assert.True(dog.SimpleAIDog.activeSelf);
+    }
+
+    [Fact]
+    public void ThePlayersItemsPayCoinsScoreAndPointsAndTheCycleRunsEightSeconds()
+    {
+        StartRace(9.5f);
+        Play.Do("wait 19");
+        GameObject coin = Drop("coin", PlayerAt);
+        Play.Do("wait 0.2");
+        Assert.Equal(1, Race.coins);
+        Assert.True(coin == null);
+        Assert.Contains("LevelCoins: \"1\"", Play.Do("wait 0.1", "show"));
+        Assert.Equal(5, RacingGameplayController.score);
+        Drop("smallbone", PlayerAt);
+        Play.Do("wait 0.6");
+        Assert.Equal(25, RacingGameplayController.score);
+        Drop("bigbone", PlayerAt);
+        Play.Do("wait 0.2");
+        Assert.Equal(150, Race.PickupPoints);
+        Assert.Equal(25, RacingGameplayController.score);
+
+        Drop("cycle", PlayerAt);
+        Play.Do("wait 0.2");
+        string screen = Play.Do("wait 0.6", "show");
+        Assert.False(Player.SimpleDogs[0].activeSelf);
+        Assert.True(Player.CycleDogs[0].activeSelf);
+        Assert.Equal(9.5f * 1.5f, SRGGameController.moveSpeed, 3);
+        Assert.Contains("CycleSlow", screen);
+        Assert.Contains("ComboPopup", screen);
+        Assert.Matches("pickupStatus 0\\.9[0-9]", screen);
+        Assert.Equal(55, RacingGameplayController.score);
+        Assert.Matches("pickupStatus 0\\.4[0-9]", Play.Do("wait 3.6", "show"));
+        Play.Do("wait 3.8");
+        Assert.True(Player.SimpleDogs[0].activeSelf);
+        Assert.False(Player.CycleDogs[0].activeSelf);
+        Assert.False(Player.cycleDog);
+        Assert.DoesNotContain("pickupStatus", Play.Screen);
+    }
+
+    [Fact]
+    public void AHurdleHalvesADogThatDoesNotJumpForASecondAndAHalf()
+    {
+        StartRace(9.5f);
+        Play.Do("wait 19");
+        GameObject hurdle = Drop("hurdle", PlayerAt);
+        Play.Do("wait 0.2");
+        Assert.Equal(9.5f / 2, SRGGameController.moveSpeed);
+        Play.Do("wait 1.2");
+        Assert.Equal(9.5f / 2, SRGGameController.moveSpeed);
+        Play.Do("wait 0.2");
+        Assert.Equal(9.5f, SRGGameController.moveSpeed);
+        Assert.True(hurdle != null);
+
+        // An AI dog well ahead of the player, who walks meanwhile.
+        Play.Do("RunSlowPointerDown", "wait 2");
+        AIDogsRunning dog = AI(2);
+        Drop("hurdle", dog.transform.position);
+        Play.Do("wait 0.2");
+        Assert.Equal(dog.tempSpeed / 2, dog.agent.speed, 3);
+        Play.Do("wait 1.4");
+        Assert.Equal(dog.tempSpeed, dog.agent.speed, 3);
+
+        Play.Do("RunSlowPointerUp", "jump");
+        Drop("hurdle", PlayerAt);
+        Play.Do("wait 0.3");
+        Assert.Equal(9.5f, SRGGameController.moveSpeed);
+    }
+
+    [Fact]
+    public void AtSpawnerDestroyThePickupSpawnersGoAndTheHurdleSpawnerStops()
+    {
+        StartRace(9.5f);
+        HurdlesSpawner hurdles = GameObject.Find("HurdleSpawner").GetComponent<HurdlesSpawner>();
+        Play.Until(() => GameObject.Find("CoinSpawner") == null, 60);
+        Assert.Null(GameObject.Find("PickupSpawner"));
+        Assert.False(hurdles.spawn);
+        Assert.Equal(0f, hurdles.GetComponent<splineMove>().speed);
+        float z = hurdles.transform.position.z;
+        Assert.InRange(z, 419f, 421f);
+        Play.Do("wait 1");
+        Assert.Equal(z, hurdles.transform.position.z);
+    }
+}
