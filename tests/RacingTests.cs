@@ -275,4 +275,75 @@ public class RacingTests
         Play.Do("wait 1");
         Assert.Equal(z, hurdles.transform.position.z);
     }
+
+    static string ShownPanel => new[] { "QuickRaceWinPanel", "BetRaceWinPanel", "QuickRaceLossPanel", "BetRaceLossPanel" }.FirstOrDefault(p => GameObject.Find(p) != null);
+
+    /// <summary>Runs the race to its result panel, the player running fast or walking from the start.</summary>
+    static string RunToResult(bool fast)
+    {
+        Play.Do("wait 18", fast ? "RunFastPointerDown" : "RunSlowPointerDown");
+        Play.Until(() => ShownPanel != null, 60);
+        return ShownPanel;
+    }
+
+    [Fact]
+    public void AWinPaysTheRewardAndAWonBetRaceFiveTimesAStakeEarnedInAnEarlierRace()
+    {
+        StartRace();
+        Assert.Equal("QuickRaceWinPanel", RunToResult(true));
+        int coins = Race.coins;
+        Assert.Equal(50 + coins, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.True(PlayerPrefs.GetInt("TotalScore") > 0);
+        Assert.True(Player.win);
+        Assert.All(Enumerable.Range(1, 4), lane => Assert.Equal(0f, AI(lane).agent.speed));
+        Play.Do("wait 2.1");
+        int counted = int.Parse(Race.QuickWinTotalCoins.text);
+        Assert.InRange(counted, 0, 50 + coins - 1);
+        Assert.Equal(2f, SRGGameController.moveSpeed);
+        Assert.True(Player.SimpleDogAnim[0].GetBool("walk"));
+        string screen = Play.Do("wait 3", "show");
+        Assert.Contains("QuickWinPoints: \"50\"", screen);
+        Assert.Contains("QuickWinCoins: \"" + coins + "\"", screen);
+        Assert.Contains("QuickWinTotalCoins: \"" + (50 + coins) + "\"", screen);
+        Assert.Contains("QuickWinTotalScore: \"" + PlayerPrefs.GetInt("TotalScore") + "\"", screen);
+        Assert.Equal(1f, Time.timeScale);
+        Play.Do("wait 10");
+        Assert.Equal(0f, Time.timeScale);
+
+        int total = PlayerPrefs.GetInt("TotalCoins");
+        Play.Do("mainmenu");
+        Play.Game(1, 1);
+        Assert.Equal(50, PlayerPrefs.GetInt("RaceBet"));
+        Assert.Equal("BetRaceWinPanel", RunToResult(true));
+        Assert.Equal(total + 5 * 50 + Race.coins, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.Contains("BetWinPoints: \"250\"", Play.Do("wait 7", "show"));
+    }
+
+    [Fact]
+    public void ALossPaysTheCoinsLessTheStakeAndNeverBelowNothing()
+    {
+        StartRace();
+        Assert.Equal("QuickRaceLossPanel", RunToResult(false));
+        Assert.Equal(Race.coins, PlayerPrefs.GetInt("TotalCoins"));
+        Assert.False(Player.dogs[0].activeSelf);
+        Assert.False(Player.srgcontroller.enabled);
+        Play.Do("wait 1.5");
+        float[] speeds = Enumerable.Range(1, 4).Select(lane => AI(lane).agent.speed).OrderBy(v => v).ToArray();
+        Assert.Equal(new[] { 0f, 0f, 0f }, speeds.Take(3));
+        Assert.InRange(speeds[3], 1.9f, 2f);
+
+        PlayerPrefs.SetInt("TotalCoins", 70);
+        Play.Do("mainmenu");
+        Play.Game(1, 1);
+        Assert.Equal("BetRaceLossPanel", RunToResult(false));
+        Assert.Equal(70 + Race.coins - 50, PlayerPrefs.GetInt("TotalCoins"));
+
+        PlayerPrefs.SetInt("TotalCoins", 50);
+        Play.Do("mainmenu");
+        Play.Game(1, 1);
+        PlayerPrefs.SetInt("TotalCoins", 0);
+        Assert.Equal("BetRaceLossPanel", RunToResult(false));
+        Play.Do("wait 0.1");
+        Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
+    }
 }
