@@ -235,7 +235,7 @@ public static class Scenes
         CabinDoor door = b.Obj<CabinDoor>("CabinWalls", Vector3.zero);
         door.cabin = b["DogsBox"].GetComponent<Animator>();
         door.dogs = lanes.SelectMany(l => l).Select(d => d.transform).Concat(player.dogs.Select(d => d.transform)).ToArray();
-        door.doorZ = 0.5f;
+        door.doorZ = 0f;
     }
 
     static splineMove Spawner(SceneBuild b, string name, string tag, float x, bool coins, GameObject[] items)

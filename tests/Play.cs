@@ -25,6 +25,7 @@ public static class Play
         PlayerPrefs.DeleteAll();
         UnityEngine.Random.InitState(seed);
         Engine.QuitRequested = false;
+        Time.timeScale = 1;
         touchcontrolScript.jump = false;
         Engine.Load(0);
         Engine.Frame();

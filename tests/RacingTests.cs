@@ -68,15 +68,15 @@ public class RacingTests
             if (frame == 3 * 60 + 30)
             {
                 Assert.Equal(rabbitAt, GameObject.Find("Rabbit").transform.position);
-                Assert.True(PlayerAt.z <= 0.5f);
+                Assert.Equal(0f, PlayerAt.z);
             }
         }
         Assert.Equal(4, beeps);
         float average = Enumerable.Range(1, 4).Average(lane => AI(lane).agent.speed);
         Assert.Equal(average, GameObject.Find("Rabbit").GetComponent<RabbitScript>().targetSpeed, 3);
         Assert.True(GameObject.Find("Rabbit").transform.position.z > rabbitAt.z);
-        Assert.True(PlayerAt.z > 0.5f);
-        Assert.True(AI(1).transform.position.z > 0.5f);
+        Assert.True(PlayerAt.z > 0f);
+        Assert.True(AI(1).transform.position.z > 0f);
         Assert.Matches("Timer: \"00:00\\.[0-9]{2}\"", Play.Screen);
         string screen = Play.Do("wait 0.6", "show");
         Assert.DoesNotContain("CountDown", screen);
@@ -345,5 +345,148 @@ public class RacingTests
         Assert.Equal("BetRaceLossPanel", RunToResult(false));
         Play.Do("wait 0.1");
         Assert.Equal(0, PlayerPrefs.GetInt("TotalCoins"));
+    }
+
+    static bool Blurred => Race.MainCamera.GetComponent<Blur>().enabled;
+    static bool Music => Race.BGmusic.GetComponent<AudioSource>().isPlaying;
+
+    [Fact]
+    public void PauseSettingsAndQuitStopTimeAndReturnWhereTheyCameFrom()
+    {
+        StartRace();
+        Play.Do("wait 19", "key Escape", "wait 0.2");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.Contains("quitpanel", Play.Screen);
+        string screen = Play.Do("no", "wait 0.2", "show");
+        Assert.DoesNotContain("quitpanel", screen);
+        Assert.Contains("walkButton", screen);
+        Assert.Equal(1f, Time.timeScale);
+
+        screen = Play.Do("pause", "wait 0.2", "show");
+        Assert.Contains("pausepanel", screen);
+        Assert.DoesNotContain("walkButton", screen);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(Blurred);
+        Assert.False(Music);
+        screen = Play.Do("setting", "wait 0.2", "show");
+        Assert.Contains("settingpanel", screen);
+        Assert.DoesNotContain("pausepanel", screen);
+        Play.Do("toggle gamesound", "toggle AutoAttack", "toggle good", "ChangeController 2", "slide senstivity 0.7", "wait 0.1");
+        Assert.Equal(0, PlayerPrefs.GetInt("Sound"));
+        Assert.Equal(1, PlayerPrefs.GetInt("AutoAttack"));
+        Assert.Equal(3, PlayerPrefs.GetInt("GameQuality"));
+        Assert.Equal("Touch", PlayerPrefs.GetString("Controller"));
+        Assert.Equal(0.7f, PlayerPrefs.GetFloat("Senstivity"), 3);
+        Assert.Contains("gamesound [off]", Play.Screen);
+        screen = Play.Do("resume 2", "wait 0.2", "show");
+        Assert.DoesNotContain("settingpanel", screen);
+        Assert.Contains("pausepanel", screen);
+        Assert.Equal(0f, Time.timeScale);
+
+        screen = Play.Do("quitgame", "wait 0.2", "show");
+        Assert.Contains("quitpanel", screen);
+        Assert.DoesNotContain("pausepanel", screen);
+        screen = Play.Do("no", "wait 0.2", "show");
+        Assert.Contains("pausepanel", screen);
+        Assert.DoesNotContain("quitpanel", screen);
+        Assert.Equal(0f, Time.timeScale);
+
+        screen = Play.Do("resume 1", "wait 0.2", "show");
+        Assert.DoesNotContain("pausepanel", screen);
+        Assert.Contains("walkButton", screen);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.False(Blurred);
+        Assert.True(Music);
+        Play.Do("quitgame", "yes");
+        Assert.True(Engine.QuitRequested);
+    }
+
+    [Fact]
+    public void RestartRunsTheRaceAnewAndTheOtherButtonsLeaveIt()
+    {
+        StartRace();
+        Play.Do("wait 19");
+        Drop("coin", PlayerAt);
+        Play.Do("wait 0.5");
+        Assert.Equal(5, RacingGameplayController.score);
+        Play.Do("pause", "restart", "wait 0.1");
+        Assert.Contains("Scene 2 GameplayRacing", Play.Screen);
+        Assert.Equal(0, RacingGameplayController.score);
+        Assert.Equal(0, Race.coins);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.Equal(0f, PlayerAt.z);
+        Assert.Contains("Scene 0 MainMenu", Play.Do("mainmenu", "show"));
+        Play.Game(1);
+        Assert.Contains("Scene 1 Upgrade", Play.Do("wait 1", "Upgrade", "show"));
+    }
+
+    [Fact]
+    public void TheGamepadShowsFromEightSecondsAndJumpsRunsSlowAndBoosts()
+    {
+        Play.Start();
+        PlayerPrefs.SetString("Controller", "Gamepad");
+        PlayerPrefs.SetFloat("CurrentDogSpeed", 9.5f);
+        Play.Game(1);
+        Assert.DoesNotContain("GamepadController", Play.Do("wait 7.9", "show"));
+        string screen = Play.Do("wait 0.2", "show");
+        Assert.Contains("GamepadController", screen);
+        Assert.DoesNotContain("RunSlow", screen);
+
+        Play.Do("wait 11", "press A_Button");
+        Assert.True(Player.SimpleDogAnim[0].GetBool("jumphigh"));
+        Play.Do("wait 0.6", "press X_Button", "wait 0.1");
+        Assert.Equal(3f, SRGGameController.moveSpeed);
+        Play.Do("release X_Button", "wait 0.1");
+        Assert.False(Player.runslow);
+        Drop("cycle", PlayerAt);
+        Play.Do("wait 0.2", "press X_Button", "wait 0.1");
+        Assert.Equal(9.5f / 2, SRGGameController.moveSpeed);
+        Play.Do("release X_Button", "wait 0.1");
+        Assert.False(Player.cycleSlow);
+
+        Play.Do("wait 28.2", "press Y_Button");
+        Assert.True(Player.speedbooster);
+        Play.Do("press X_Button");
+        Assert.True(Player.BoosterSlow);
+        Play.Do("release X_Button", "press Button1");
+        Assert.False(Player.BoosterSlow);
+        Assert.Contains("Pasued", Play.Log.ToString());
+    }
+
+    [Fact]
+    public void TheMoversGoToAndFroAndTheDogSlipsOnARivalsBackAndSlowsAtTheWall()
+    {
+        StartRace();
+        Transform wall = GameObject.Find("Wall").transform;
+        Transform indicator = GameObject.Find("JumpIndicator").transform;
+        Play.Do("wait 1.9");
+        Assert.InRange(wall.position.z, 76.8f, 77f);
+        Assert.Equal(-4f, indicator.position.x);
+        Play.Do("wait 3.2");
+        Assert.InRange(wall.position.z, 77.8f, 78f);
+        Assert.True(indicator.position.x > -4f);
+        Play.Until(() => indicator.position.x == 4f, 10);
+        Play.Until(() => indicator.position.x < 4f, 1);
+        Assert.Equal(new Vector3(0, 0, 100), GameObject.Find("PerfectJump").transform.position);
+
+        // Falling behind, then catching up with the rivals in the next lanes from behind.
+        Play.Until(() => Player.runNow, 12);
+        Play.Do("RunSlowPointerDown", "wait 2", "RunSlowPointerUp", "RunFastPointerDown");
+        Play.Until(() => Player.HittedDog, 15);
+        Assert.Equal(1.5f, SRGGameController.moveSpeed);
+        Assert.True(Player.SimpleDogAnim[0].GetBool("slip"));
+        Assert.False(Player.runfast);
+        Play.Do("wait 0.9");
+        Assert.Equal(1.5f, SRGGameController.moveSpeed);
+        Play.Do("wait 0.2");
+        Assert.False(Player.SimpleDogAnim[0].GetBool("slip"));
+        Assert.Equal(6f, SRGGameController.moveSpeed);
+
+        Play.Until(() => Player.hittedToWall, 20);
+        Play.Do("wait 0.1");
+        Assert.Equal(3f, SRGGameController.moveSpeed);
+        Play.Until(() => !Player.hittedToWall, 5);
+        Play.Do("wait 0.1");
+        Assert.Equal(6f, SRGGameController.moveSpeed);
     }
 }
