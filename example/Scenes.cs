@@ -87,7 +87,7 @@ public static class Scenes
     {
         bool racing = scene == 2, hunt = scene == 3;
         SceneBuild b = new SceneBuild(
-            "controls: Timer LevelScore LevelCoins FPSCounterText Booster boostBtn walkButton attackButton autoattackbtn RunSlow CycleSlow BosterSlow " +
+            "controls: Timer LevelScore LevelCoins FPSCounterText Booster boostBtn walkButton attackButton RunSlow CycleSlow BosterSlow " +
             "pickupStatus distanceMeter BoosterMain touchcontrol AI1Meter AI2Meter AI3Meter AI4Meter; " + Settings,
             "controls pausepanel QuickRaceWinPanel BetRaceWinPanel QuickRaceLossPanel BetRaceLossPanel QuickWinPanel BetWinPanel QuickLossPanel BetLossPanel " +
             "QuickWellPlayedPanel BetWellPlayedPanel QuickBunnyHunted BetBunnyHunted QuickRaceCompleted BetRaceCompleted BoostPopup ComboPopup " +
@@ -188,7 +188,10 @@ public static class Scenes
         }
         else
         {
-            hunting = b.Wire(controller.AddComponent<HuntingGameplayController>());
+            hunting = controller.AddComponent<HuntingGameplayController>();
+            // The attack button shows or hides by the AutoAttack setting and hides in the menus.
+            hunting.autoattackbtn = b.Ui("attackButton", typeof(Button)).GetComponent<Button>();
+            b.Wire(hunting);
             hunting.playerController = new[] { player };
             hunting.StartPoints = hunting.HuntingStartPoint = StartPoint;
             hunting.HuntingWaypoints = hunting.HuntingRaceWaypoints = Waypoints;

@@ -1690,6 +1690,7 @@ public class HuntingGameplayController : MonoBehaviour
                 playerController[index].CycleDogAnim[playerController[index].currentDog].SetBool("attack", false);
             }
         }else {
+            playerController[index].attacking = false;
             playerController[index].resetSpeed();
             playerController[index].SimpleDogAnim[playerController[index].currentDog].SetBool("attackjump", false);
         }

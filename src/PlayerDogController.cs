@@ -277,7 +277,7 @@ public class PlayerDogController : MonoBehaviour {
                     }
                 }
                 // Base speed is restored only when no other state changes the speed.
-                if (normalrun && !runfast && !runslow && !HittedHurdle && !HittedDog && !hittedToWall && !speedbooster && !cycleDog)
+                if (normalrun && !runfast && !runslow && !HittedHurdle && !HittedDog && !hittedToWall && !speedbooster && !cycleDog && !attacking)
                 {
 					SimpleDogAnim [currentDog].speed = 1.25f;
 					resetSpeed();
