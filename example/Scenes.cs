@@ -88,7 +88,7 @@ public static class Scenes
         bool racing = scene == 2, hunt = scene == 3;
         SceneBuild b = new SceneBuild(
             "controls: Timer LevelScore LevelCoins FPSCounterText Booster boostBtn walkButton attackButton RunSlow CycleSlow BosterSlow " +
-            "pickupStatus distanceMeter BoosterMain touchcontrol AI1Meter AI2Meter AI3Meter AI4Meter; " + Settings,
+            "pickupStatus distanceMeter BoosterMain touchcontrol AI1Meter AI2Meter AI3Meter AI4Meter; attackButton: autoattackbtn; " + Settings,
             "controls pausepanel QuickRaceWinPanel BetRaceWinPanel QuickRaceLossPanel BetRaceLossPanel QuickWinPanel BetWinPanel QuickLossPanel BetLossPanel " +
             "QuickWellPlayedPanel BetWellPlayedPanel QuickBunnyHunted BetBunnyHunted QuickRaceCompleted BetRaceCompleted BoostPopup ComboPopup " +
             "BunnyHuntedPopup GamepadController CycleSlow BosterSlow pickupStatus" + SettingsHidden,
@@ -188,10 +188,7 @@ public static class Scenes
         }
         else
         {
-            hunting = controller.AddComponent<HuntingGameplayController>();
-            // The attack button shows or hides by the AutoAttack setting and hides in the menus.
-            hunting.autoattackbtn = b.Ui("attackButton", typeof(Button)).GetComponent<Button>();
-            b.Wire(hunting);
+            hunting = b.Wire(controller.AddComponent<HuntingGameplayController>());
             hunting.playerController = new[] { player };
             hunting.StartPoints = hunting.HuntingStartPoint = StartPoint;
             hunting.HuntingWaypoints = hunting.HuntingRaceWaypoints = Waypoints;

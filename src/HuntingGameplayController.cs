@@ -878,6 +878,10 @@ public class HuntingGameplayController : MonoBehaviour
         else if (HidePausePanal)
         {
             pausepanel.transform.position = Vector3.MoveTowards(pausepanel.transform.position, PausePanalHideTarget.transform.position, 90f);
+            if (pausepanel.transform.position.y == PausePanalHideTarget.transform.position.y)
+            {
+                pausepanel.SetActive(false);
+            }
         }
         if (ShowQuitPanal)
         {

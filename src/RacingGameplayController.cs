@@ -850,6 +850,10 @@ public class RacingGameplayController : MonoBehaviour
         else if (HidePausePanal)
         {
             pausepanel.transform.position = Vector3.MoveTowards(pausepanel.transform.position, PausePanalHideTarget.transform.position, 90);
+            if (pausepanel.transform.position.y == PausePanalHideTarget.transform.position.y)
+            {
+                pausepanel.SetActive(false);
+            }
         }
 
         if (ShowQuitPanal)

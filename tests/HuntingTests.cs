@@ -88,14 +88,14 @@ public class HuntingTests
     {
         StartHunt(2, 1);
         Play.Do("wait 23", "RunFastPointerDown");
-        Assert.DoesNotContain("attackButton", Play.Screen);
+        Assert.DoesNotContain("autoattackbtn", Play.Screen);
         CapsuleCollider jaws = Player.attackColliderSimpleDog[0];
         Play.Until(() => jaws.enabled, 30);
         Assert.True(Player.RabbitDistance <= 1.5f);
 
         StartHunt(2, 0);
         Play.Do("wait 23.5");
-        Assert.Contains("attackButton", Play.Screen);
+        Assert.Contains("autoattackbtn", Play.Screen);
         jaws = Player.attackColliderSimpleDog[0];
         Play.Do("attack");
         Assert.True(jaws.enabled);
@@ -109,9 +109,9 @@ public class HuntingTests
         Play.Do("press B_Button");
         Assert.True(jaws.enabled);
 
-        Assert.DoesNotContain("attackButton", Play.Do("AutoAttackToggle 1", "show"));
+        Assert.DoesNotContain("autoattackbtn", Play.Do("AutoAttackToggle 1", "show"));
         Assert.Equal(1, PlayerPrefs.GetInt("AutoAttack"));
-        Assert.Contains("attackButton", Play.Do("AutoAttackToggle 2", "show"));
+        Assert.Contains("autoattackbtn", Play.Do("AutoAttackToggle 2", "show"));
         Assert.Equal(0, PlayerPrefs.GetInt("AutoAttack"));
     }
 
@@ -139,5 +139,79 @@ public class HuntingTests
         Assert.Null(ShownPanel);
         Play.Do("wait 1");
         Assert.Equal((bet == 0 ? "Quick" : "Bet") + (playerCatches ? "Win" : "Loss") + "Panel", ShownPanel);
+    }
+
+    [Theory]
+    [InlineData(0, true, true, "WinPanel", 100)]
+    [InlineData(2, true, true, "WinPanel", 500)]
+    [InlineData(0, false, true, "WellPlayedPanel RaceCompleted", 50)]
+    [InlineData(2, false, true, "WellPlayedPanel RaceCompleted", 200)]
+    [InlineData(0, true, false, "WellPlayedPanel BunnyHunted", 50)]
+    [InlineData(2, true, false, "WellPlayedPanel BunnyHunted", 200)]
+    [InlineData(0, false, false, "LossPanel", 0)]
+    [InlineData(2, false, false, "LossPanel", -100)]
+    public void TheHuntingRaceIsDecidedAtTheFinishAndPaysForTheBunny(int bet, bool playerCatches, bool playerFirst, string panels, int paid)
+    {
+        StartHunt(3, playerCatches ? 1 : 0, bet, 300);
+        Play.Do("wait 23", playerCatches || playerFirst ? "RunFastPointerDown" : "RunSlowPointerDown");
+        if (playerCatches)
+        {
+            Play.Until(() => Rabbit == null, 20);
+            Assert.Equal(1, PlayerPrefs.GetInt("RabbitHuntPlayerDog"));
+            Assert.Null(ShownPanel);
+            Assert.Contains("BunnyHuntedPopup", Play.Screen);
+            if (!playerFirst)
+            {
+                Play.Do("RunFastPointerUp", "RunSlowPointerDown");
+            }
+        }
+        Play.Until(() => ShownPanel != null, 40);
+        Assert.Equal(playerFirst, Player.win);
+        Assert.Equal(300 + paid + Hunt.coins, PlayerPrefs.GetInt("TotalCoins"));
+        string prefix = bet == 0 ? "Quick" : "Bet";
+        foreach (string panel in panels.Split(' '))
+        {
+            Assert.NotNull(GameObject.Find(prefix + panel));
+        }
+    }
+
+    [Fact]
+    public void TheHuntMenusPauseQuitAndRestartTheSameScene()
+    {
+        StartHunt(2, 0);
+        Play.Do("wait 24");
+        string screen = Play.Do("pause", "wait 0.2", "show");
+        Assert.Contains("pausepanel", screen);
+        Assert.DoesNotContain("attackButton", screen);
+        Assert.DoesNotContain("walkButton", screen);
+        Assert.Equal(0f, Time.timeScale);
+        Assert.True(Hunt.MainCamera.GetComponent<Blur>().enabled);
+        Assert.False(Hunt.BGmusic.GetComponent<AudioSource>().isPlaying);
+        screen = Play.Do("setting", "wait 0.2", "toggle bgmusic", "toggle fantastic", "show");
+        Assert.Contains("settingpanel", screen);
+        Assert.Equal(0, PlayerPrefs.GetInt("Music"));
+        Assert.Equal(4, PlayerPrefs.GetInt("GameQuality"));
+        Assert.Contains("pausepanel", Play.Do("resume 2", "wait 0.2", "show"));
+        Assert.Contains("pausepanel", Play.Do("quitgame", "wait 0.2", "no", "wait 0.2", "show"));
+        Assert.Equal(0f, Time.timeScale);
+        screen = Play.Do("resume 1", "wait 0.2", "show");
+        Assert.DoesNotContain("pausepanel", screen);
+        Assert.Contains("attackButton", screen);
+        Assert.Equal(1f, Time.timeScale);
+        Assert.True(Hunt.BGmusic.GetComponent<AudioSource>().isPlaying);
+
+        Play.Do("quitgame", "wait 0.2");
+        Assert.Equal(0f, Time.timeScale);
+        Assert.DoesNotContain("attackButton", Play.Screen);
+        Assert.Contains("attackButton", Play.Do("no", "wait 0.2", "show"));
+        Assert.Equal(1f, Time.timeScale);
+
+        Play.Do("restart", "wait 0.1");
+        Assert.Contains("Scene 3 GameplayHunting", Play.Screen);
+        Assert.Equal(0f, Player.dogs[0].transform.position.z);
+        Assert.Contains("Scene 0 MainMenu", Play.Do("mainmenu", "show"));
+        Play.Game(3);
+        Assert.Contains("Scene 4 GameplayHuntingRace", Play.Do("wait 1", "restart", "show"));
+        Assert.Contains("Scene 1 Upgrade", Play.Do("wait 1", "Upgrade", "show"));
     }
 }

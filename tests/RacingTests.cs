@@ -397,6 +397,8 @@ public class RacingTests
         Assert.Equal(1f, Time.timeScale);
         Assert.False(Blurred);
         Assert.True(Music);
+        Play.Do("quitgame", "wait 0.2", "no");
+        Assert.Equal(1f, Time.timeScale);
         Play.Do("quitgame", "yes");
         Assert.True(Engine.QuitRequested);
     }
