@@ -184,11 +184,7 @@ namespace UnityEngine
             }
             try
             {
-                object result = m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { args.Length > 0 ? args[0] : null });
-                if (result is IEnumerator routine && target is MonoBehaviour mb)
-                {
-                    mb.StartCoroutine(routine);
-                }
+                m.Invoke(target, m.GetParameters().Length == 0 ? null : new[] { args.Length > 0 ? args[0] : null });
             }
             catch (TargetInvocationException e)
             {
@@ -776,9 +772,7 @@ namespace UnityEngine
 
     public enum NetworkReachability
     {
-        NotReachable,
-        ReachableViaCarrierDataNetwork,
-        ReachableViaLocalAreaNetwork
+        NotReachable
     }
 
     public static class Application

@@ -58,10 +58,16 @@ public class MainMenuTests
         Assert.Equal(0, PlayerPrefs.GetInt("AutoAttack"));
         Assert.Equal(2, PlayerPrefs.GetInt("GameQuality"));
         Assert.True(GameObject.Find("MainMenu").GetComponent<AudioSource>().enabled);
+        string screen = Play.Do("ChangeController 3", "show");
+        Assert.Equal("Gamepad", PlayerPrefs.GetString("Controller"));
+        Assert.Contains("GamepadSelected", screen);
+        Assert.DoesNotContain("TouchSelected", screen);
+        Play.Do("ChangeController 1");
+        Assert.Equal("tilt", PlayerPrefs.GetString("Controller"));
 
         Play.Do("back 1", "wait 0.9");
         Assert.Contains("settingpanel", Play.Screen);
-        string screen = Play.Do("wait 0.2", "show");
+        screen = Play.Do("wait 0.2", "show");
         Assert.DoesNotContain("settingpanel", screen);
         Assert.Contains("GameTitle", screen);
         Assert.False(Blurred);
