@@ -152,8 +152,13 @@ public class RacingTests
     {
         StartRace(9.5f);
         Play.Do("wait 19", "RunSlowPointerDown");
+        ActiveAIDogs active = GameObject.Find("ActiveAIDogs").GetComponent<ActiveAIDogs>();
+        GameObject[][] lanes = { active.AIDog1, active.AIDog2, active.AIDog3, active.AIDog4 };
+        int[] picked = { ActiveAIDogs.index1, ActiveAIDogs.index2, ActiveAIDogs.index3, ActiveAIDogs.index4 };
         for (int lane = 1; lane <= 4; lane++)
         {
+            Assert.Single(lanes[lane - 1], dog => dog.activeSelf);
+            Assert.Same(lanes[lane - 1][picked[lane - 1]], AI(lane).gameObject);
             Assert.InRange(AI(lane).agent.speed, 9.4f, 9.6f);
         }
         Play.Do("wait 5");
@@ -490,5 +495,29 @@ public class RacingTests
         Play.Until(() => !Player.hittedToWall, 5);
         Play.Do("wait 0.1");
         Assert.Equal(6f, SRGGameController.moveSpeed);
+    }
+
+    [Fact]
+    public void TheSpawnersDropTheirItemsAtTheInitialTimeThenEveryRepeatTime()
+    {
+        StartRace();
+        Transform coins = GameObject.Find("CoinSpawner").transform;
+        string[] pickups = { "smallbone(Clone)", "bigbone(Clone)", "cycle(Clone)" };
+        Play.Do("wait 19.9");
+        Assert.Null(GameObject.Find("hurdle(Clone)"));
+        Play.Do("wait 0.2");
+        Assert.InRange(Vector3.Distance(GameObject.Find("HurdleSpawner").transform.position, GameObject.Find("hurdle(Clone)").transform.position), 0f, 1f);
+        Play.Do("wait 0.8");
+        Assert.Null(GameObject.Find("coin(Clone)"));
+        Assert.All(pickups, p => Assert.Null(GameObject.Find(p)));
+        Play.Do("wait 0.2");
+        GameObject coin = GameObject.Find("coin(Clone)");
+        Assert.InRange(Vector3.Distance(coins.position, coin.transform.position), 0f, 1f);
+        Assert.Single(pickups, p => GameObject.Find(p) != null);
+        coin.name = "first coin";
+        Play.Do("wait 7.8");
+        Assert.Null(GameObject.Find("coin(Clone)"));
+        Play.Do("wait 0.3");
+        Assert.NotNull(GameObject.Find("coin(Clone)"));
     }
 }
