@@ -561,12 +561,11 @@ namespace UnityEngine
     /// <summary>A trigger box around its object's position.</summary>
     public abstract class Collider : Behaviour
     {
-        public Vector3 center;
         internal abstract Vector3 Extents { get; }
 
         internal bool Overlaps(Collider other)
         {
-            Vector3 d = transform.position + center - other.transform.position - other.center;
+            Vector3 d = transform.position - other.transform.position;
             Vector3 e = Extents + other.Extents;
             return Math.Abs(d.x) < e.x && Math.Abs(d.y) < e.y && Math.Abs(d.z) < e.z;
         }

@@ -31,7 +31,7 @@ public class HuntingTests
         Assert.NotNull(GameObject.FindGameObjectWithTag("CraneCamera"));
         Assert.Null(GameObject.FindGameObjectWithTag("DogsDemo"));
         Assert.Null(GameObject.FindGameObjectWithTag("MainCamera"));
-        Assert.NotNull(GameObject.Find("HuntingStartPoint") ?? GameObject.Find("StartPoint"));
+        Assert.NotNull(GameObject.Find("StartPoint"));
         Assert.Equal(new[] { 26f, 8f, 28f, 10f }, new[] { ActiveSpawner.PickupSpawner_initialTime, ActiveSpawner.PickupSpawner_RepeatTime,
             HurdlesSpawner.HurdlesSpawnerInitialTime, HurdlesSpawner.HurdlesSpawnerRepeatTime });
         Play.Do("wait 8");
