@@ -702,10 +702,10 @@ public class HuntingGameplayController : MonoBehaviour
         {
             GameTime += 1 * Time.deltaTime;
             int minutes = (int)(GameTime / 60f);
-            float seconds = GameTime % 60f;
-            // Gives hundredths of a second. For example, GameTime 75.43 shows as 01:15.43: minutes
-            // = 1, seconds = 75.43 % 60 = 15.43, fraction = 7543 % 100 = 43.
-            float fraction = (GameTime * 100) % 100;
+            float seconds = Mathf.Floor(GameTime % 60f);
+            // Gives whole hundredths of a second. For example, GameTime 75.437 shows as 01:15.43: minutes
+            // = 1, seconds = floor(75.437 % 60) = 15, fraction = floor(7543.7 % 100) = 43.
+            float fraction = Mathf.Floor((GameTime * 100) % 100);
 
             Timer.text = string.Format("{00:00}:{01:00}.{02:00}", minutes, seconds, fraction);
 

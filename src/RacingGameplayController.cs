@@ -636,11 +636,11 @@ public class RacingGameplayController : MonoBehaviour
         if (StartTime)
         {
             GameTime += Time.deltaTime;
-            // For example, 75.42 s shows as 01:15.42: whole minutes, the seconds remaining, and
-            // hundredths taken from GameTime*100 mod 100.
+            // For example, 75.437 s shows as 01:15.43: whole minutes, the whole seconds remaining, and
+            // whole hundredths taken from GameTime*100 mod 100.
             float minutes = Mathf.Floor((int)GameTime / 60);
-            float seconds = GameTime % 60;
-            float fractions = (GameTime * 100) % 100;
+            float seconds = Mathf.Floor(GameTime % 60);
+            float fractions = Mathf.Floor((GameTime * 100) % 100);
             Timer.text = string.Format("{00:00}:{01:00}.{02:00}", minutes, seconds, fractions);
 
             if (fillBooster)

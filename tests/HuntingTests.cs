@@ -62,8 +62,8 @@ public class HuntingTests
         Assert.Equal(average + 1, Rabbit.GetComponent<RabbitScript>().rabbitSpline.speed, 3);
         Assert.True(Rabbit.transform.position.z > rabbitAt.z);
         Assert.True(Player.dogs[0].transform.position.z > 0f);
-        Assert.Matches("Timer: \"00:00\\.[0-9]{2}\"", Play.Screen);
-        Play.Do("wait 11.7");
+        Assert.Contains("Timer: \"00:00.58\"", Play.Do("wait 0.4", "show"));
+        Play.Do("wait 11.3");
         Assert.NotNull(GameObject.FindGameObjectWithTag("Crane"));
         Play.Do("wait 0.2");
         Assert.Null(GameObject.FindGameObjectWithTag("Crane"));

@@ -80,7 +80,7 @@ public class RacingTests
         Assert.Matches("Timer: \"00:00\\.[0-9]{2}\"", Play.Screen);
         string screen = Play.Do("wait 0.6", "show");
         Assert.DoesNotContain("CountDown", screen);
-        Assert.Matches("Timer: \"00:01\\.[0-9]{2}\"", screen);
+        Assert.Contains("Timer: \"00:00.68\"", screen);
         Assert.NotNull(GameObject.FindGameObjectWithTag("RaceCabin"));
         Play.Do("wait 11.5");
         Assert.Null(GameObject.FindGameObjectWithTag("RaceCabin"));
