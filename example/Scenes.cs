@@ -1,6 +1,7 @@
 // The five scenes of the build, laid out as the scene files would be. A track runs along +z from
 // the cabin: the player's lane at x 0, the AI lanes at -1.5, 1.5, -3 and 3, a checkpoint every
-// 30 units and the pickup spawners' end, SpawnerDestroy, at 420.
+// 70 units (at the default speed, long enough for the booster to fill and run out before the
+// first finish) and the pickup spawners' end, SpawnerDestroy, at 980.
 using System.Linq;
 using SpeederRunGame;
 using SWS;
@@ -125,12 +126,12 @@ public static class Scenes
         GameObject[] DistancePoints = { b.Obj("DistancePoints", Vector3.zero, null, "Untagged", false) };
         Transform[] checkpoints = Enumerable.Range(1, 12).Select(i =>
         {
-            GameObject point = b.Box("Checkpoint" + i, At(0, 30 * i), new Vector3(12, 1, 0.5f), DistancePoints[0].transform);
+            GameObject point = b.Box("Checkpoint" + i, At(0, 70 * i), new Vector3(12, 1, 0.5f), DistancePoints[0].transform);
             point.AddComponent<DistanceController>();
             return point.transform;
         }).ToArray();
-        GameObject[] finishes = hunt ? new GameObject[0] : new[] { 5, 8, 10, 12 }.Select(i => b.Box("Finish" + i, At(0, 30 * i), new Vector3(12, 1, 0.5f), null, "Untagged", false)).ToArray();
-        GameObject spawnerDestroy = b.Box("SpawnerDestroy", At(0, 420), new Vector3(20, 1, 1));
+        GameObject[] finishes = hunt ? new GameObject[0] : new[] { 5, 8, 10, 12 }.Select(i => b.Box("Finish" + i, At(0, 70 * i), new Vector3(12, 1, 0.5f), null, "Untagged", false)).ToArray();
+        GameObject spawnerDestroy = b.Box("SpawnerDestroy", At(0, 980), new Vector3(20, 1, 1));
 
         // Spawners riding their splines ahead of the dogs: coins in the player's lane, pickups
         // between the player's lane and AI2's, hurdles across the track.
@@ -151,7 +152,7 @@ public static class Scenes
         // The rabbit follows its target, which rides the rabbit's spline; in the hunts it drops
         // in from above first.
         splineMove rabbitSpline = b.Obj<splineMove>("RabbitTarget", At(0, 10));
-        rabbitSpline.points = new[] { At(0, hunt ? 150 : 480) };
+        rabbitSpline.points = new[] { At(0, hunt ? 350 : 1120) };
         GameObject rabbit = b.Box("Rabbit", At(0, 10), new Vector3(1, 1, 1));
         GameObject body = b.Obj("RabbitBody", At(0, 10), rabbit.transform);
         body.AddComponent<SkinnedMeshRenderer>().enabled = racing;
@@ -248,7 +249,7 @@ public static class Scenes
             active.items = items;
         }
         splineMove spline = spawner.AddComponent<splineMove>();
-        spline.points = new[] { At(x, 440) };
+        spline.points = new[] { At(x, 1000) };
         return spline;
     }
 
@@ -310,7 +311,7 @@ public static class Scenes
             GameObject dog = b.Box("AI" + n, At(x, 0), new Vector3(1, 1, 1), null, "dog" + n);
             dog.AddComponent<AudioSource>();
             NavMeshAgent agent = dog.AddComponent<NavMeshAgent>();
-            agent.destination = At(x, 500);
+            agent.destination = At(x, 1170);
             GameObject simple = b.Obj("SimpleAIDog", At(x, 0), dog.transform);
             GameObject cycle = b.Obj("CycleAIDog", At(x, 0), dog.transform, "dog" + n + "Cycle", false);
             // The jaws: always on and wide enough to reach the lane next to it.

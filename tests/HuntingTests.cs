@@ -125,7 +125,12 @@ public class HuntingTests
         StartHunt(2, 1, bet, 300);
         Play.Do("wait 23", playerCatches ? "RunFastPointerDown" : "RunSlowPointerDown");
         GameObject rabbit = Rabbit;
-        Play.Until(() => rabbit == null, 40);
+        Play.Until(() => rabbit == null, 70);
+        if (!playerCatches)
+        {
+            // The AI dogs catch the rabbit at the end of its spline, after the booster has filled.
+            Assert.Equal(1f, Hunt.Booster.value);
+        }
         Assert.Contains("BunnyHuntedPopup", Play.Screen);
         Assert.Equal(playerCatches ? 1 : 0, PlayerPrefs.GetInt("RabbitHuntPlayerDog"));
         Assert.Equal(playerCatches ? 0 : 1, PlayerPrefs.GetInt("RabbitHuntAIDog"));
@@ -165,7 +170,7 @@ public class HuntingTests
                 Play.Do("RunFastPointerUp", "RunSlowPointerDown");
             }
         }
-        Play.Until(() => ShownPanel != null, 40);
+        Play.Until(() => ShownPanel != null, 70);
         Assert.Equal(playerFirst, Player.win);
         Assert.Equal(300 + paid + Hunt.coins, PlayerPrefs.GetInt("TotalCoins"));
         string prefix = bet == 0 ? "Quick" : "Bet";

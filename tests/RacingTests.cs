@@ -110,7 +110,7 @@ public class RacingTests
         Assert.True(Player.SimpleDogAnim[0].GetBool("jumphigh"));
 
         // The meter: a fifth a checkpoint at speed 6, and the part of the way to the next one.
-        Play.Until(() => Player.currentpoint == 2, 20);
+        Play.Until(() => Player.currentpoint == 2, 30);
         Play.Do("wait 2");
         Slider meter = Player.distanceMeter;
         Assert.InRange(meter.value, 0.4f, 0.6f);
@@ -123,7 +123,7 @@ public class RacingTests
     [Fact]
     public void TheBoosterFillsInThirtySecondsBoostsForEightAndRefillsFiveSecondsAfter()
     {
-        StartRace(9.5f);
+        StartRace();
         Play.Do("wait 47.8");
         Assert.Contains("boostBtn (disabled)", Play.Screen);
         Play.Do("BoostNow");
@@ -132,11 +132,13 @@ public class RacingTests
         Assert.Equal(1f, Race.Booster.value);
         Assert.DoesNotContain("boostBtn (disabled)", Play.Screen);
         Play.Do("BoostNow", "wait 0.1");
-        Assert.Equal(9.5f * 1.33f, SRGGameController.moveSpeed, 3);
-        Assert.Contains("BosterSlow", Play.Screen);
-        Assert.Contains("BoostPopup", Play.Screen);
+        Assert.Equal(6f * 1.33f, SRGGameController.moveSpeed, 3);
+        string screen = Play.Screen;
+        Assert.Contains("BosterSlow", screen);
+        Assert.Contains("BoostPopup", screen);
+        Assert.Null(ShownPanel);
         Play.Do("wait 0.8");
-        Assert.Equal(9.5f * 1.33f, SRGGameController.moveSpeed, 3);
+        Assert.Equal(6f * 1.33f, SRGGameController.moveSpeed, 3);
         Play.Do("wait 3.2");
         Assert.InRange(Race.Booster.value, 0.45f, 0.55f);
         Play.Do("wait 4");
@@ -145,6 +147,7 @@ public class RacingTests
         Assert.Equal(0f, Race.Booster.value);
         Play.Do("wait 0.5");
         Assert.True(Race.Booster.value > 0f);
+        Play.Until(() => ShownPanel != null, 60);
     }
 
     [Fact]
@@ -271,12 +274,12 @@ public class RacingTests
     {
         StartRace(9.5f);
         HurdlesSpawner hurdles = GameObject.Find("HurdleSpawner").GetComponent<HurdlesSpawner>();
-        Play.Until(() => GameObject.Find("CoinSpawner") == null, 60);
+        Play.Until(() => GameObject.Find("CoinSpawner") == null, 130);
         Assert.Null(GameObject.Find("PickupSpawner"));
         Assert.False(hurdles.spawn);
         Assert.Equal(0f, hurdles.GetComponent<splineMove>().speed);
         float z = hurdles.transform.position.z;
-        Assert.InRange(z, 419f, 421f);
+        Assert.InRange(z, 979f, 981f);
         Play.Do("wait 1");
         Assert.Equal(z, hurdles.transform.position.z);
     }
@@ -287,7 +290,7 @@ public class RacingTests
     static string RunToResult(bool fast)
     {
         Play.Do("wait 18", fast ? "RunFastPointerDown" : "RunSlowPointerDown");
-        Play.Until(() => ShownPanel != null, 60);
+        Play.Until(() => ShownPanel != null, 90);
         return ShownPanel;
     }
 
@@ -332,7 +335,7 @@ public class RacingTests
         Assert.Equal(Race.coins, PlayerPrefs.GetInt("TotalCoins"));
         Assert.False(Player.dogs[0].activeSelf);
         Assert.False(Player.srgcontroller.enabled);
-        Play.Do("wait 1.5");
+        Play.Do("wait 0.8");
         float[] speeds = Enumerable.Range(1, 4).Select(lane => AI(lane).agent.speed).OrderBy(v => v).ToArray();
         Assert.Equal(new[] { 0f, 0f, 0f }, speeds.Take(3));
         Assert.InRange(speeds[3], 1.9f, 2f);
