@@ -141,7 +141,7 @@ public class AIDogsRunning : MonoBehaviour
             if (agent.speed > 2)
             {
                 agent.speed -=0.1f;
-                SimpleAIDogAnim.speed -= 0.02f;
+                SimpleAIDogAnim.speed = agent.speed / tempSpeed;
             }
 
             if (agent.speed <= 2)
@@ -291,6 +291,8 @@ public class AIDogsRunning : MonoBehaviour
             {
                 speedbooster = false;
                 AIDogrunNow = true;
+                agent.speed = tempSpeed;
+                SimpleAIDogAnim.speed = 1;
             }
         }
 
@@ -319,6 +321,7 @@ public class AIDogsRunning : MonoBehaviour
                 CycleAIDog.SetActive(false);
                 cycleDog = false;
                 AIDogrunNow = true;
+                agent.speed = tempSpeed;
             }
         }
     }
@@ -510,7 +513,7 @@ public class AIDogsRunning : MonoBehaviour
 
     void highJumpToRun()
     {
-        agent.speed = tempSpeed;
+        resetSpeed();
         if (cycleDog == true)
         {
             CycleDogAnim.SetBool("attack", false);

@@ -2,8 +2,8 @@ using UnityEngine;
 using UnityEngine.SceneManagement;
 
 /// <summary>
-/// Maps gamepad buttons to actions of the player's dog. The else-if chain handles at most one
-/// button per frame, in the order A, B, X down, X up, Y, Button1.
+/// Maps gamepad buttons to actions of the player's dog. Each else-if chain handles at most one
+/// button per frame, in the order A, B, X down, and then X up, Y, Button1.
 /// </summary>
 public class GamePadController : MonoBehaviour
 {
@@ -72,7 +72,7 @@ public class GamePadController : MonoBehaviour
                 }
             }
         }
-        else if (XbuttonUp())
+        if (XbuttonUp())
         {
             // All three release handlers run whatever the current mode is, so each slow-run
             // variant gets its release.

@@ -288,8 +288,8 @@ public class MainMenuScript : MonoBehaviour
 		// off.
 		if(gamesound.isOn)
 		{
-			PlayToggleSound();
 			PlayerPrefs.SetInt("Sound",1);
+			PlayToggleSound();
 		}
 		else if(!gamesound.isOn)
 		{
@@ -450,6 +450,7 @@ public class MainMenuScript : MonoBehaviour
 	public void QuickMode(int i)
 	{
 		PlayButtonPressSound();
+		PlayerPrefs.SetInt ("RaceBet",0);
 		
 		switch (i)
 		{

@@ -109,6 +109,8 @@ public class MainMenuTests
         Assert.Contains("BetPopup", Play.Do("CloseBetPopUp", "wait 0.4", "show"));
         Assert.DoesNotContain("BetPopup", Play.Do("wait 0.2", "show"));
         Assert.False(Blurred);
+        Play.Do("QuickMode 1");
+        Assert.Equal(0, PlayerPrefs.GetInt("RaceBet"));
     }
 
     [Fact]

@@ -190,6 +190,7 @@ public class RacingTests
         Assert.Equal(meter, dog.distanceMeter.value);
         Play.Do("wait 0.3");
         Assert.NotEqual(meter, dog.distanceMeter.value);
+        Assert.Equal(speed, dog.agent.speed);
 
         dog = AI(4);
         speed = dog.tempSpeed;
@@ -201,6 +202,7 @@ public class RacingTests
         Play.Do("wait 10");
         Assert.False(dog.CycleAIDog.activeSelf);
         Assert.True(dog.SimpleAIDog.activeSelf);
+        Assert.Equal(speed, dog.agent.speed);
     }
 
     [Fact]
