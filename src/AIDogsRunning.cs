@@ -173,9 +173,9 @@ public class AIDogsRunning : MonoBehaviour
             once = true;
             if (PlayerPrefs.GetInt("Sound") == 1)
             {
-                GameObject jump = Instantiate(jumpSound, transform.position, transform.rotation);
+                GameObject sound = Instantiate(jumpSound, transform.position, transform.rotation);
                 // The sound object is removed once its clip has played through.
-                Destroy(jump, jump.GetComponent<AudioSource>().clip.length);
+                Destroy(sound, sound.GetComponent<AudioSource>().clip.length);
             }
         }
 

@@ -299,16 +299,16 @@ public class HuntingGameplayController : MonoBehaviour
         // panel.
         Invoke("HideCountDown", 5);
         yield return new WaitForSeconds(0.2f);
-        GameObject count1 = Instantiate(CountDownSound,transform.position, transform.rotation) as GameObject;
+        GameObject count1 = Instantiate(CountDownSound,transform.position, transform.rotation);
         Destroy(count1, count1.transform.GetComponent<AudioSource>().clip.length);
         yield return new WaitForSeconds(1.2f);
-        GameObject count2 = Instantiate(CountDownSound, transform.position, transform.rotation) as GameObject;
+        GameObject count2 = Instantiate(CountDownSound, transform.position, transform.rotation);
         Destroy(count2, count2.transform.GetComponent<AudioSource>().clip.length);
         yield return new WaitForSeconds(1.2f);
-        GameObject count3 = Instantiate(CountDownSound, transform.position, transform.rotation) as GameObject;
+        GameObject count3 = Instantiate(CountDownSound, transform.position, transform.rotation);
         Destroy(count3, count3.transform.GetComponent<AudioSource>().clip.length);
         yield return new WaitForSeconds(1.2f);
-        GameObject count4 = Instantiate(CountDownSound, transform.position, transform.rotation) as GameObject;
+        GameObject count4 = Instantiate(CountDownSound, transform.position, transform.rotation);
         Destroy(count4, count4.transform.GetComponent<AudioSource>().clip.length);
 
     }
@@ -324,7 +324,7 @@ public class HuntingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject sound = Instantiate(ButtonPressSound, transform.position, transform.rotation) as GameObject;
+            GameObject sound = Instantiate(ButtonPressSound, transform.position, transform.rotation);
             Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -332,7 +332,7 @@ public class HuntingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject sound = Instantiate(ToggleSound, transform.position, transform.rotation) as GameObject;
+            GameObject sound = Instantiate(ToggleSound, transform.position, transform.rotation);
             Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -340,7 +340,7 @@ public class HuntingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject sound = Instantiate(SliderSound, transform.position, transform.rotation) as GameObject;
+            GameObject sound = Instantiate(SliderSound, transform.position, transform.rotation);
             Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -348,7 +348,7 @@ public class HuntingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject sound = Instantiate(BoostSound, transform.position, transform.rotation) as GameObject;
+            GameObject sound = Instantiate(BoostSound, transform.position, transform.rotation);
             Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -356,7 +356,7 @@ public class HuntingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject sound = Instantiate(LoseSound, transform.position, transform.rotation) as GameObject;
+            GameObject sound = Instantiate(LoseSound, transform.position, transform.rotation);
             Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -364,7 +364,7 @@ public class HuntingGameplayController : MonoBehaviour
     {
         if (PlayerPrefs.GetInt("Sound") == 1)
         {
-            GameObject sound = Instantiate(WinSound, transform.position, transform.rotation) as GameObject;
+            GameObject sound = Instantiate(WinSound, transform.position, transform.rotation);
             Destroy(sound, sound.transform.GetComponent<AudioSource>().clip.length);
         }
     }
@@ -933,7 +933,7 @@ public class HuntingGameplayController : MonoBehaviour
             playerController[index].RunSlow.gameObject.SetActive(false);
             // The particles are parented to the camera so they follow it for the whole boost.
             playerController[index].speedbooster = true;
-            GameObject speedParticles = Instantiate(speedParticle, MainCamera.transform.position, MainCamera.transform.rotation) as GameObject;
+            GameObject speedParticles = Instantiate(speedParticle, MainCamera.transform.position, MainCamera.transform.rotation);
             speedParticles.transform.SetParent(MainCamera.transform);
             Destroy(speedParticles, 8f);
             useBooster = true;
